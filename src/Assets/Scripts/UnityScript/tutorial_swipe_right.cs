@@ -1,0 +1,20 @@
+[System.Serializable]
+public class tutorial_swipe_right : UnityEngine.MonoBehaviour {
+    private UnityEngine.GameObject Tutorial_Finger_Sprite;
+    public tutorial_swipe_right() {
+    }
+    public void Start() {
+        Tutorial_Finger_Sprite = UnityEngine.GameObject.Find("Tutorial_Finger_Sprite_Right");
+        StartCoroutine_Auto(FingerMove());
+    }
+    public System.Collections.IEnumerator FingerMove() {
+        System.Collections.Hashtable options = new System.Collections.Hashtable();
+        options.Add("ease", LeanTweenType.easeOutSine);
+        LeanTween.rotateZ(Tutorial_Finger_Sprite, -30f, 0.9f, options);
+        yield return new UnityEngine.WaitForSeconds(0.9f);
+        LeanTween.rotateZ(Tutorial_Finger_Sprite, 15f, 0.1f);
+        yield return new UnityEngine.WaitForSeconds(0.1f);
+        AgainPlease();
+    }
+    public void AgainPlease() => StartCoroutine_Auto(FingerMove());
+}
