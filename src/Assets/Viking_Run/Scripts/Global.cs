@@ -1,7 +1,7 @@
 using UnityEngine;
 
 [System.Serializable]
-public class Global : MonoBehaviour {
+public partial class Global : MonoBehaviour {
 	public static int Coins=0;
 	public static int TotalCarrots=0;
 	public static int HeartPrice = 1;
