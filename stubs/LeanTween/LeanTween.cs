@@ -40,6 +40,7 @@ public static class LeanTween
 	static LTDescr Add(GameObject go, char property, bool[] axes, Vector3 to, float time, Hashtable options)
 	{
 		var tween = new LTDescr { target = go, property = property, axes = axes, from = Get(go, property), to = to, time = time };
+		if (property == 'r') tween.from = new Vector3(Half(tween.from.x), Half(tween.from.y), Half(tween.from.z));
 		if (options != null)
 		{
 			object ease = options["ease"];
@@ -50,6 +51,9 @@ public static class LeanTween
 		tweens.Add(tween);
 		return tween;
 	}
+
+	// An angle from 0..360 as -180..180, so that a turn to a small target goes the short way.
+	static float Half(float angle) => angle > 180 ? angle - 360 : angle;
 
 	static Func<float, float, float, float> Ease(LeanTweenType type)
 	{

@@ -24,6 +24,7 @@ namespace UnityEngine
 			frame = 0;
 			Time.now = 0;
 			LeanTween.tweens.Clear();
+			AudioListener.volume = 1;
 		}
 
 		// Marks an object and its children as an asset (a prefab): not in the scene, its scripts do not run.
@@ -141,7 +142,7 @@ namespace UnityEngine
 				Component made = copy.AddComponent(c.GetType());
 				for (Type t = c.GetType(); t != typeof(Component); t = t.BaseType)
 					foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-						if (!f.IsNotSerialized) f.SetValue(made, f.GetValue(c) is Array array ? array.Clone() : f.GetValue(c));
+						if (!f.IsDefined(typeof(NonSerializedAttribute), false)) f.SetValue(made, f.GetValue(c) is Array array ? array.Clone() : f.GetValue(c));
 			}
 			foreach (Transform child in original.transform.children) Clone(child.gameObject, copy.transform);
 			return copy;
