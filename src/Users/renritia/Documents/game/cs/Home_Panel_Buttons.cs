@@ -1329,15 +1329,15 @@ public partial class Home_Panel_Buttons : MonoBehaviour
 		if (UnityEngine.PlayerPrefs.GetInt("Carrots") >= 500)
 		{
 			UnityEngine.PlayerPrefs.SetInt("BuyChest", UnityEngine.PlayerPrefs.GetInt("BuyChest", 0) + 1);
-			if (Global.M_Type[1] == "BCHA" && UnityEngine.PlayerPrefs.GetInt("Mission_Part1") == 0 && UnityEngine.PlayerPrefs.GetInt("BuyChest", 0) >= Global.M_Amount[1])
+			if (Global.M_Type[1] == "BTCA" && UnityEngine.PlayerPrefs.GetInt("Mission_Part1") == 0 && UnityEngine.PlayerPrefs.GetInt("BuyChest", 0) >= Global.M_Amount[1])
 			{
 				((rabbit)Rabbit.GetComponent(typeof(rabbit))).StartCoroutine_Auto(((rabbit)Rabbit.GetComponent(typeof(rabbit))).Complete_Mission_Part(1));
 			}
-			if (Global.M_Type[2] == "BCHA" && UnityEngine.PlayerPrefs.GetInt("Mission_Part2") == 0 && UnityEngine.PlayerPrefs.GetInt("BuyChest", 0) >= Global.M_Amount[2])
+			if (Global.M_Type[2] == "BTCA" && UnityEngine.PlayerPrefs.GetInt("Mission_Part2") == 0 && UnityEngine.PlayerPrefs.GetInt("BuyChest", 0) >= Global.M_Amount[2])
 			{
 				((rabbit)Rabbit.GetComponent(typeof(rabbit))).StartCoroutine_Auto(((rabbit)Rabbit.GetComponent(typeof(rabbit))).Complete_Mission_Part(2));
 			}
-			if (Global.M_Type[3] == "BCHA" && UnityEngine.PlayerPrefs.GetInt("Mission_Part3") == 0 && UnityEngine.PlayerPrefs.GetInt("BuyChest", 0) >= Global.M_Amount[3])
+			if (Global.M_Type[3] == "BTCA" && UnityEngine.PlayerPrefs.GetInt("Mission_Part3") == 0 && UnityEngine.PlayerPrefs.GetInt("BuyChest", 0) >= Global.M_Amount[3])
 			{
 				((rabbit)Rabbit.GetComponent(typeof(rabbit))).StartCoroutine_Auto(((rabbit)Rabbit.GetComponent(typeof(rabbit))).Complete_Mission_Part(3));
 			}
