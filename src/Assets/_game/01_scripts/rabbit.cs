@@ -698,7 +698,7 @@ public class rabbit : MonoBehaviour
 
             }
             Global.M_Amount[x + 1] = int.Parse(Missions_Code[mission * 3 + x].Substring(4, Missions_Code[mission * 3 + x].Length - 4));
-            Debug.Log("Missions Set:" + Global.M_Type[x] + "/" + Global.M_Amount[x]);
+            Debug.Log("Missions Set:" + Global.M_Type[x + 1] + "/" + Global.M_Amount[x + 1]);
 
         }
 

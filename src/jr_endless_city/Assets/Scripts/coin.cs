@@ -56,13 +56,13 @@ public class coin : MonoBehaviour
 			if (PlayerPrefs.GetInt("coinsx2", 0) == 1)
 			{
 				Global.PickupCarrots += 2;
-				Global.Score += 20;
+				Global.TempScore += 20;
 				Global.Coins += 2;
 			}
 			else
 			{
 				Global.PickupCarrots++;
-				Global.Score += 10;
+				Global.TempScore += 10;
 				Global.Coins++;
 			}
 			if (PlayerPrefs.GetInt("coinsx2", 0) == 1)
