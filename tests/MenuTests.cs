@@ -30,6 +30,40 @@ public class MenuTests
 	}
 
 	[Fact]
+	public void Job18_MenuPanelsAndPause()
+	{
+		using var game = new Game();
+		string[] panels = { "Missions", "Friends", "Leaderboard", "Shop", "Options", "Bunny" };
+		game.Run("wait 1");
+		foreach (string open in panels)
+		{
+			game.Run("send Anchor " + open + "_Button");
+			foreach (string panel in panels) Assert.Equal(panel == open, game[panel + "_Panel"].active);
+			Assert.False(game["Button_Screen"].active || game["Tap_to_Play"].active);
+		}
+		game.Run("send Anchor Bunny_Button");
+		Assert.False(game["Bunny_Panel"].active);
+		Assert.True(game["Button_Screen"].active && game["Tap_to_Play"].active);
+		game.Run("send Anchor Shop_Button", "send Anchor Boosts_Button");
+		Assert.True(game["Drag_Panel_Boosts"].active && !game["Drag_Panel_Store"].active);
+		game.Run("send Anchor Store_Button");
+		Assert.True(!game["Drag_Panel_Boosts"].active && game["Drag_Panel_Store"].active);
+		game.Run("send Anchor Shop_Button");
+
+		game.Play();
+		game.Run("send Anchor PauzeButton");
+		Assert.True(Global.Pauze && game["Missions_Panel"].active);
+		float score = Global.TempScore;
+		game.Run("wait 1", "send Anchor Missions_Button");
+		Assert.Equal(score, Global.TempScore);
+		Assert.False(Global.Pauze || game["Missions_Panel"].active);
+		game.Run("send Game_End PauzeButton");
+		Assert.True(Global.Pauze && game["Game_End"].GetComponent<UIPanel>().enabled);
+		game.Run("send Game_End PauzeButton");
+		Assert.False(Global.Pauze || game["Game_End"].GetComponent<UIPanel>().enabled);
+	}
+
+	[Fact]
 	public void Job19_Options()
 	{
 		using var game = new Game();
