@@ -10,7 +10,7 @@ namespace UnityEngine
 	{
 		public float depth;
 		public CameraClearFlags clearFlags = CameraClearFlags.Skybox;
-		public float fieldOfView = 60;
+		internal float fieldOfView = 60;
 
 		// A perspective camera: a screen point (pixels) at z units in front of the camera.
 		public Vector3 ScreenToWorldPoint(Vector3 position)
