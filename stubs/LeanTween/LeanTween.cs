@@ -22,7 +22,7 @@ public class LTDescr
 public static class LeanTween
 {
 	internal static readonly List<LTDescr> tweens = new List<LTDescr>();
-	static readonly bool[] X = { true, false, false }, Y = { false, true, false }, Z = { false, false, true }, XYZ = { true, true, true };
+	static readonly bool[] Y = { false, true, false }, Z = { false, false, true }, XYZ = { true, true, true };
 
 	public static LTDescr move(GameObject go, Vector3 to, float time, Hashtable options = null) => Add(go, 'p', XYZ, to, time, options);
 	public static LTDescr moveY(GameObject go, float to, float time, Hashtable options = null) => Add(go, 'p', Y, new Vector3(0, to, 0), time, options);
