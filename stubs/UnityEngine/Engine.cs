@@ -71,8 +71,17 @@ namespace UnityEngine
 		public static void Touch(GameObject a, GameObject b)
 		{
 			Collider colliderA = a.GetComponent<Collider>(), colliderB = b.GetComponent<Collider>();
-			foreach (Component c in a.components.ToArray()) if (c is MonoBehaviour m) Call(m, "OnTriggerEnter", colliderB);
-			foreach (Component c in b.components.ToArray()) if (c is MonoBehaviour m) Call(m, "OnTriggerEnter", colliderA);
+			Send(a, "OnTriggerEnter", colliderB);
+			Send(b, "OnTriggerEnter", colliderA);
+		}
+
+		// Calls the method on every script of the object; true when one of them has it.
+		internal static bool Send(GameObject go, string name, params object[] args)
+		{
+			bool received = false;
+			foreach (Component c in go.components.ToArray())
+				if (c is MonoBehaviour b && Call(b, name, args)) received = true;
+			return received;
 		}
 
 		static bool Runs(Behaviour b, bool needEnabled) => !b.destroyed && b.gameObject.InScene && b.gameObject.active && (b.enabled || !needEnabled);

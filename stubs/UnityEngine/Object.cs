@@ -81,10 +81,7 @@ namespace UnityEngine
 		// Calls the method on every script of the object; a coroutine method is started as one.
 		public void SendMessage(string methodName, object value = null)
 		{
-			bool received = false;
-			foreach (Component c in components.ToArray())
-				if (c is MonoBehaviour b && Engine.Call(b, methodName, value == null ? new object[0] : new[] { value })) received = true;
-			if (!received) Debug.Log("SendMessage " + methodName + " has no receiver!");
+			if (!Engine.Send(this, methodName, value == null ? new object[0] : new[] { value })) Debug.Log("SendMessage " + methodName + " has no receiver!");
 		}
 
 		public static GameObject Find(string name) => Engine.gameObjects.Find(g => g.InScene && g.active && g.name == name);

@@ -32,7 +32,7 @@ namespace UnityEngine
 				Vector3 centre = box.transform.position;
 				float top = centre.y + box.size.y / 2;
 				if (System.Math.Abs(to.x - centre.x) <= box.size.x / 2 && System.Math.Abs(to.z - centre.z) <= box.size.z / 2
-					&& from.y >= top - 0.01f && to.y < top && (ground == null || top > to.y))
+					&& from.y >= top - 0.01f && to.y < top)
 				{
 					to.y = top;
 					ground = box;
@@ -40,8 +40,7 @@ namespace UnityEngine
 			}
 			transform.position = to;
 			isGrounded = ground != null;
-			if (isGrounded) foreach (Component c in gameObject.components.ToArray())
-				if (c is MonoBehaviour b) Engine.Call(b, "OnControllerColliderHit", new ControllerColliderHit { collider = ground });
+			if (isGrounded) Engine.Send(gameObject, "OnControllerColliderHit", new ControllerColliderHit { collider = ground });
 		}
 	}
 }
