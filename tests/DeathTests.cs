@@ -15,6 +15,7 @@ public class DeathTests
 		Assert.True(game["Button_Save_me"].active);
 		Assert.Equal(0.67f, game["Button_Save_me"].transform.position.y, 2);
 		said += game.Run("wait 9");
+		Assert.Equal(270, game["Black_Rabbit"].transform.eulerAngles.y, 1);
 		Assert.False(game["Button_Save_me"].active);
 		Assert.True(game["Game_End"].active);
 		Assert.Equal(("0", "5"), (game.Text("End_Label_Carrots"), game.Text("End_Label_Hearts")));
@@ -108,7 +109,9 @@ public class DeathTests
 		Assert.True(game["Game_Panel"].active && !game["Game_End"].active);
 		Assert.InRange(Global.Score, 1, 100);
 
-		game.Run("hit Rock moveSceneryHit", "wait 10", "send Rabbit Home", "wait 2");
+		game.Run("hit Rock moveSceneryHit", "wait 10");
+		Assert.Equal("0", game.Text("Carrots_Label"));
+		game.Run("send Rabbit Home", "wait 2");
 		Assert.Equal(Global.TITLE, Global.GameMode);
 		Assert.True(game["Home_Panel"].active && !game["Game_End"].active);
 	}

@@ -54,6 +54,8 @@ public class Game_Buttons : MonoBehaviour {
 			{
 				TempCarrots++;
 			}
+			if(TempCarrots >Global.Coins)
+				TempCarrots = Global.Coins;
 			Carrots_Label.text = TempCarrots.ToString(); // gebruikt het text component van het puntenlabelobject
 			Label_Score.text = TempScore.ToString(); // gebruikt het text component van het puntenlabelobject
 		}

@@ -1242,7 +1242,7 @@ public class rabbit : MonoBehaviour
                     if (!Global.Saved)
                     {
                         Quaternion blackRot = BlackRabbit.transform.rotation;
-                        blackRot.y = 270;
+                        blackRot.eulerAngles = new Vector3(blackRot.eulerAngles.x, 270, blackRot.eulerAngles.z);
                         BlackRabbit.transform.rotation = blackRot;
                         BlackRabbit.animation.wrapMode = WrapMode.Once;
 
