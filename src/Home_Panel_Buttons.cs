@@ -427,9 +427,8 @@ public partial class Home_Panel_Buttons : MonoBehaviour
 	
 	public virtual void PauzeButton()
 	{
-		bool yes = true;
 		Global.Pauze = !Global.Pauze;
-		if (Global.Pauze == yes)
+		if (Global.Pauze)
 		{
 			Missions_Panel.SetActiveRecursively(true);
 		}
@@ -514,31 +513,30 @@ public partial class Home_Panel_Buttons : MonoBehaviour
 	
 	public virtual void Options_Button()
 	{
-		bool yes = true;
-		if (Global.Bunny == yes)
+		if (Global.Bunny)
 		{
 			Bunny_Button();
 		}
-		if (Global.Friends == yes)
+		if (Global.Friends)
 		{
 			Friends_Panel.SetActiveRecursively(false);
 			Global.Friends = false;
 		}
-		if (Global.Shop == yes)
+		if (Global.Shop)
 		{
 			Shop_Panel.SetActiveRecursively(false);
 			Global.Shop = false;
 		}
-		if (Global.Leaderboard == yes)
+		if (Global.Leaderboard)
 		{
 			Leaderboard_Button();
 		}
-		if (Global.Missons == yes)
+		if (Global.Missons)
 		{
 			Missions_Button();
 		}
 		Global.Options = !Global.Options;
-		if (Global.Options == yes)
+		if (Global.Options)
 		{
 			Options_Panel.SetActiveRecursively(true);
 			Button_Screen.active = false;
@@ -559,34 +557,33 @@ public partial class Home_Panel_Buttons : MonoBehaviour
 	
 	public virtual void Missions_Button()
 	{
-		bool yes = true;
 		if (!Global.Pauze)
 		{
-			if (Global.Bunny == yes)
+			if (Global.Bunny)
 			{
 				Bunny_Button();
 			}
-			if (Global.Friends == yes)
+			if (Global.Friends)
 			{
 				Friends_Panel.SetActiveRecursively(false);
 				Global.Friends = false;
 			}
-			if (Global.Shop == yes)
+			if (Global.Shop)
 			{
 				Shop_Panel.SetActiveRecursively(false);
 				Global.Shop = false;
 			}
-			if (Global.Options == yes)
+			if (Global.Options)
 			{
 				Options_Panel.SetActiveRecursively(false);
 				Global.Options = false;
 			}
-			if (Global.Leaderboard == yes)
+			if (Global.Leaderboard)
 			{
 				Leaderboard_Button();
 			}
 			Global.Missons = !Global.Missons;
-			if (Global.Missons == yes)
+			if (Global.Missons)
 			{
 				Missions_Panel.SetActiveRecursively(true);
 				Button_Screen.active = false;
@@ -607,32 +604,31 @@ public partial class Home_Panel_Buttons : MonoBehaviour
 	
 	public virtual void Friends_Button()
 	{
-		bool yes = true;
-		if (Global.Bunny == yes)
+		if (Global.Bunny)
 		{
 			Bunny_Button();
 		}
-		if (Global.Shop == yes)
+		if (Global.Shop)
 		{
 			Shop_Panel.SetActiveRecursively(false);
 			Global.Shop = false;
 		}
-		if (Global.Missons == yes)
+		if (Global.Missons)
 		{
 			Missions_Panel.SetActiveRecursively(false);
 			Global.Missons = false;
 		}
-		if (Global.Options == yes)
+		if (Global.Options)
 		{
 			Options_Panel.SetActiveRecursively(false);
 			Global.Options = false;
 		}
-		if (Global.Leaderboard == yes)
+		if (Global.Leaderboard)
 		{
 			Leaderboard_Button();
 		}
 		Global.Friends = !Global.Friends;
-		if (Global.Friends == yes)
+		if (Global.Friends)
 		{
 			Friends_Panel.SetActiveRecursively(true);
 			Button_Screen.active = false;
@@ -648,34 +644,33 @@ public partial class Home_Panel_Buttons : MonoBehaviour
 	
 	public virtual void Leaderboard_Button()
 	{
-		bool yes = true;
 		UnityEngine.Debug.Log("LeaderBoard Button Pressed!");
-		if (Global.Bunny == yes)
+		if (Global.Bunny)
 		{
 			Bunny_Button();
 		}
-		if (Global.Shop == yes)
+		if (Global.Shop)
 		{
 			Shop_Panel.SetActiveRecursively(false);
 			Global.Shop = false;
 		}
-		if (Global.Missons == yes)
+		if (Global.Missons)
 		{
 			Missions_Panel.SetActiveRecursively(false);
 			Global.Missons = false;
 		}
-		if (Global.Options == yes)
+		if (Global.Options)
 		{
 			Options_Panel.SetActiveRecursively(false);
 			Global.Options = false;
 		}
-		if (Global.Friends == yes)
+		if (Global.Friends)
 		{
 			Friends_Panel.SetActiveRecursively(false);
 			Global.Friends = false;
 		}
 		Global.Leaderboard = !Global.Leaderboard;
-		if (Global.Leaderboard == yes)
+		if (Global.Leaderboard)
 		{
 			Leaderboard_Panel.SetActiveRecursively(true);
 			Button_Screen.active = false;
@@ -712,33 +707,32 @@ public partial class Home_Panel_Buttons : MonoBehaviour
 	
 	public virtual void Shop_Button()
 	{
-		bool yes = true;
 		UnityEngine.Debug.Log("Shop Button");
-		if (Global.Bunny == yes)
+		if (Global.Bunny)
 		{
 			Bunny_Button();
 		}
-		if (Global.Friends == yes)
+		if (Global.Friends)
 		{
 			Friends_Panel.SetActiveRecursively(false);
 			Global.Friends = false;
 		}
-		if (Global.Missons == yes)
+		if (Global.Missons)
 		{
 			Missions_Panel.SetActiveRecursively(false);
 			Global.Missons = false;
 		}
-		if (Global.Options == yes)
+		if (Global.Options)
 		{
 			Options_Panel.SetActiveRecursively(false);
 			Global.Options = false;
 		}
-		if (Global.Leaderboard == yes)
+		if (Global.Leaderboard)
 		{
 			Leaderboard_Button();
 		}
 		Global.Shop = !Global.Shop;
-		if (Global.Shop == yes)
+		if (Global.Shop)
 		{
 			Shop_Panel.SetActiveRecursively(true);
 			Drag_Panel_Store.SetActiveRecursively(true);
@@ -798,33 +792,32 @@ public partial class Home_Panel_Buttons : MonoBehaviour
 	
 	public virtual void Bunny_Button()
 	{
-		bool yes = true;
-		if (Global.Friends == yes)
+		if (Global.Friends)
 		{
 			Friends_Panel.SetActiveRecursively(false);
 			Global.Friends = false;
 		}
-		if (Global.Missons == yes)
+		if (Global.Missons)
 		{
 			Missions_Panel.SetActiveRecursively(false);
 			Global.Missons = false;
 		}
-		if (Global.Shop == yes)
+		if (Global.Shop)
 		{
 			Shop_Panel.SetActiveRecursively(false);
 			Global.Shop = false;
 		}
-		if (Global.Options == yes)
+		if (Global.Options)
 		{
 			Options_Panel.SetActiveRecursively(false);
 			Global.Options = false;
 		}
-		if (Global.Leaderboard == yes)
+		if (Global.Leaderboard)
 		{
 			Leaderboard_Button();
 		}
 		Global.Bunny = !Global.Bunny;
-		if (Global.Bunny == yes)
+		if (Global.Bunny)
 		{
 			Bunny_Panel.SetActiveRecursively(true);
 			((Camera)MainCam.GetComponent(typeof(Camera))).depth = 1;
@@ -1000,7 +993,6 @@ public partial class Home_Panel_Buttons : MonoBehaviour
 	
 	public virtual void Buy_Character()
 	{
-		bool yes = true;
 		UnityEngine.Debug.Log("Buy_Character_CLICKED!:" + UnityEngine.PlayerPrefs.GetInt("CurrentBunny"));
 		bool notOwned = true;
 		int ownedBunny = 1;
@@ -1045,7 +1037,7 @@ public partial class Home_Panel_Buttons : MonoBehaviour
 			ownedBunny = 8;
 		}
 		Background_Price_Slot.color = new Color(0.24f, 0.59f, 0.19f, 1);
-		if (notOwned == yes)
+		if (notOwned)
 		{
 			if (UnityEngine.PlayerPrefs.GetInt("Carrots") >= UnityScript.Lang.UnityBuiltins.parseInt(Label_Character_Price.text.ToString()))
 			{

@@ -99,10 +99,9 @@ public class moveStuff : MonoBehaviour
 	
 	public virtual void  StartPrefabs ()
 	{
-		bool yes = true;
 		parts =  - 1;
 		if (PlayerPrefs.GetInt("Tutorial", 1) == 1) Global.Tutorial = true; else Global.Tutorial = false;
-		if (Global.Tutorial == yes) {
+		if (Global.Tutorial) {
 			curPrefab = 89;
 			parts =  - 1;
 		}
@@ -197,8 +196,7 @@ public class moveStuff : MonoBehaviour
 	
 	public virtual void  ChangeShoeShader ( bool onoroff )
 	{
-		bool yes = true;
-		if (onoroff == yes) {
+		if (onoroff) {
 			Debug.Log("Changed Shader to on");
 			red_mat.shader = Diffuse;
 			tread_mat.shader = Diffuse;
@@ -213,7 +211,6 @@ public class moveStuff : MonoBehaviour
 	
 	public virtual void  Update ()
 	{
-		bool yes = true;
 		if (Global.GameMode == Global.PLAYING && !Global.Pauze) {
 			Global.speedup += 1.5E-05f;
 			bendspeed += 4E-05f;
@@ -244,7 +241,7 @@ public class moveStuff : MonoBehaviour
 				objectsSpecial[i].transform.position = position;
 				if (objectsSpecial[i].transform.position.z < - gap * 9) Destroy(objectsSpecial[i]);
 			}
-			if (Global.OnOwl == yes) {
+			if (Global.OnOwl) {
 				objectsSCS = GameObject.FindGameObjectsWithTag("moveCoin");
 				for (int i = 0; i < objectsSCS.Length; i++) {
 					Vector3 position = objectsSCS[i].transform.position;
@@ -332,7 +329,7 @@ public class moveStuff : MonoBehaviour
 						}
 						Instantiate(nextPrefab, new Vector3(-0.75f, 0, gap * 6 + offset), Quaternion.identity);
 					}
-					if (Global.Tutorial == yes && !Global.Tunnel && !Global.Water && !Global.RandomParts) {
+					if (Global.Tutorial && !Global.Tunnel && !Global.Water && !Global.RandomParts) {
 						parts ++;
 						GameObject tutorialPrefab = null;
 						if (parts > 3) {
@@ -343,7 +340,7 @@ public class moveStuff : MonoBehaviour
 						Instantiate(tutorialPrefab, new Vector3(-0.75f, 0, gap * 6 + offset), Quaternion.identity);
 						if (curPrefab == 93 && parts == 3) parts = 0;
 					}
-					if (Global.Tunnel == yes && !Global.Water && !Global.RandomParts) if (!SwitchToTunnel) {
+					if (Global.Tunnel && !Global.Water && !Global.RandomParts) if (!SwitchToTunnel) {
 						TunnelAmount --;
 						if (TunnelAmount < 1) Global.Tunnel = false;
 						rndPrefab = (int) (UnityEngine.Random.value * 12);
@@ -364,7 +361,7 @@ public class moveStuff : MonoBehaviour
 						StartCoroutine(PlayAnimalSound(animals[curPrefab]));
 						Instantiate(tunnelPrefab, new Vector3(-0.75f, 0, gap * 6 + offset), Quaternion.identity);
 					} else SwitchToTunnel = false;
-					if (Global.Water == yes && !Global.Tunnel && !Global.RandomParts) if (!SwitchToWater) {
+					if (Global.Water && !Global.Tunnel && !Global.RandomParts) if (!SwitchToWater) {
 						if (!nextWaterRandom) {
 							nextWaterRandom = true;
 							float waterSide = UnityEngine.Random.value * 2;
@@ -387,7 +384,7 @@ public class moveStuff : MonoBehaviour
 						StartCoroutine(PlayAnimalSound(animals[curPrefab]));
 						Instantiate(waterPrefab, new Vector3(-0.75f, 0, gap * 6 + offset), Quaternion.identity);
 					} else SwitchToWater = false;
-					if (Global.RandomParts == yes && !Global.Water && !Global.Tunnel) if (!SwitchToRandom) {
+					if (Global.RandomParts && !Global.Water && !Global.Tunnel) if (!SwitchToRandom) {
 						if (RandomPart == 0) curPrefab = (int) (UnityEngine.Random.value * 9 + 130);
 						if (RandomPart == 1) curPrefab = (int) (UnityEngine.Random.value * 17 + 101);
 						if (RandomPart == 2) curPrefab = 118;

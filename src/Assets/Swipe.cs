@@ -331,7 +331,6 @@ public class SwipeJS : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool isTrue = true;
 		if (!Global.Pauze && Global.GameMode == Global.PLAYING)
 		{
 			if (Global.ShoeTimer > 0)
@@ -485,14 +484,14 @@ public class SwipeJS : MonoBehaviour
 				background3.SetActiveRecursively(false);
 				((Camera)MainCam.GetComponent(typeof(Camera))).clearFlags = CameraClearFlags.SolidColor;
 			}
-			if (!(Rabbit.transform.localPosition.y <= 12f) && Global.inTheTunnel == isTrue)
+			if (!(Rabbit.transform.localPosition.y <= 12f) && Global.inTheTunnel)
 			{
 				Debug.Log("Out of the tunnel NOW!");
 				Global.inTheTunnel = false;
 				background3.SetActiveRecursively(true);
 				((Camera)MainCam.GetComponent(typeof(Camera))).clearFlags = CameraClearFlags.Skybox;
 			}
-			if (Global.Jumping == isTrue && RabbitController.isGrounded)
+			if (Global.Jumping && RabbitController.isGrounded)
 			{
 				Global.Sliding = false;
 				Global.Jumping = false;
@@ -501,7 +500,7 @@ public class SwipeJS : MonoBehaviour
 				Bear.animation.CrossFade("run_03");
 				Bear.animation.wrapMode = WrapMode.Loop;
 			}
-			if (Global.Sliding == isTrue && !(Rabbit.animation["death_01"].time <= 0.7f))
+			if (Global.Sliding && !(Rabbit.animation["death_01"].time <= 0.7f))
 			{
 				Global.Sliding = false;
 				Rabbit.animation.CrossFade("run_01");
@@ -509,7 +508,7 @@ public class SwipeJS : MonoBehaviour
 				Bear.animation.CrossFade("run_03");
 				Bear.animation.wrapMode = WrapMode.Loop;
 			}
-			if (Global.Bounce == isTrue)
+			if (Global.Bounce)
 			{
 				if (SwipedDir == 1)
 				{
@@ -520,7 +519,7 @@ public class SwipeJS : MonoBehaviour
 					MoveLeft();
 				}
 				Global.Bounce = false;
-				if (Global.Shield == isTrue)
+				if (Global.Shield)
 				{
 					ShieldOff();
 					StartCoroutine_Auto(removeSurroundingObjects(100));
@@ -534,12 +533,12 @@ public class SwipeJS : MonoBehaviour
 					Call_Rabbit();
 				}
 			}
-			if (Global.OnOwl == isTrue)
+			if (Global.OnOwl)
 			{
 				Rabbit.animation.Play("sitting");
 				fill_sky_with_carrots();
 			}
-			if (Global.OnOwl == isTrue && !playflyingowl)
+			if (Global.OnOwl && !playflyingowl)
 			{
 				StartCoroutine_Auto(playFlyingOwl());
 			}
@@ -646,7 +645,6 @@ public class SwipeJS : MonoBehaviour
 
 	public virtual void On_SwipeEnd(Gesture gesture)
 	{
-		bool isTrue = true;
 		if (!Global.Pauze && Global.GameMode == Global.PLAYING && !Global.Frozen && !Global.WaitForCam)
 		{
 			if (gesture.swipe.ToString() == "Left")
@@ -699,7 +697,7 @@ public class SwipeJS : MonoBehaviour
 				Bear.animation["death_01"].time = 0.4f;
 				Bear.animation.CrossFade("death_01");
 				Bear.animation.wrapMode = WrapMode.Once;
-				if (Global.OnOwl == isTrue)
+				if (Global.OnOwl)
 				{
 					OwlOff();
 				}
