@@ -249,7 +249,7 @@ public partial class Home_Panel_Buttons : MonoBehaviour
 		SneakerSlider = (UISlider)GameObject.Find("SneakerSlider").GetComponent(typeof(UISlider));
 		SneakerPrice = (UILabel)GameObject.Find("SneakerPrice").GetComponent(typeof(UILabel));
 		SneakerButton = (UIButton)GameObject.Find("SneakerButton").GetComponent(typeof(UIButton));
-		if (UnityEngine.PlayerPrefs.GetFloat("Sneakers", (float)0) != 0)
+		if (UnityEngine.PlayerPrefs.GetFloat("Sneakers", 0) != 0)
 		{
 			SneakerSlider.sliderValue = UnityEngine.PlayerPrefs.GetFloat("Sneakers") / 6;
 		}
@@ -265,7 +265,7 @@ public partial class Home_Panel_Buttons : MonoBehaviour
 		MagnetSlider = (UISlider)GameObject.Find("MagnetSlider").GetComponent(typeof(UISlider));
 		MagnetPrice = (UILabel)GameObject.Find("MagnetPrice").GetComponent(typeof(UILabel));
 		MagnetButton = (UIButton)GameObject.Find("MagnetButton").GetComponent(typeof(UIButton));
-		if (UnityEngine.PlayerPrefs.GetFloat("Magnet", (float)0) != 0)
+		if (UnityEngine.PlayerPrefs.GetFloat("Magnet", 0) != 0)
 		{
 			MagnetSlider.sliderValue = UnityEngine.PlayerPrefs.GetFloat("Magnet") / 6;
 		}
@@ -281,7 +281,7 @@ public partial class Home_Panel_Buttons : MonoBehaviour
 		MultiSlider = (UISlider)GameObject.Find("MultiSlider").GetComponent(typeof(UISlider));
 		MultiPrice = (UILabel)GameObject.Find("MultiPrice").GetComponent(typeof(UILabel));
 		MultiButton = (UIButton)GameObject.Find("MultiButton").GetComponent(typeof(UIButton));
-		if (UnityEngine.PlayerPrefs.GetFloat("Multi", (float)0) != 0)
+		if (UnityEngine.PlayerPrefs.GetFloat("Multi", 0) != 0)
 		{
 			MultiSlider.sliderValue = UnityEngine.PlayerPrefs.GetFloat("Multi") / 6;
 		}
@@ -297,7 +297,7 @@ public partial class Home_Panel_Buttons : MonoBehaviour
 		OwlSlider = (UISlider)GameObject.Find("OwlSlider").GetComponent(typeof(UISlider));
 		OwlPrice = (UILabel)GameObject.Find("OwlPrice").GetComponent(typeof(UILabel));
 		OwlButton = (UIButton)GameObject.Find("OwlButton").GetComponent(typeof(UIButton));
-		if (UnityEngine.PlayerPrefs.GetFloat("Owl", (float)0) != 0)
+		if (UnityEngine.PlayerPrefs.GetFloat("Owl", 0) != 0)
 		{
 			OwlSlider.sliderValue = UnityEngine.PlayerPrefs.GetFloat("Owl") / 6;
 		}
@@ -1039,7 +1039,7 @@ public partial class Home_Panel_Buttons : MonoBehaviour
 		Background_Price_Slot.color = new Color(0.24f, 0.59f, 0.19f, 1);
 		if (notOwned)
 		{
-			if (UnityEngine.PlayerPrefs.GetInt("Carrots") >= UnityScript.Lang.UnityBuiltins.parseInt(Label_Character_Price.text.ToString()))
+			if (UnityEngine.PlayerPrefs.GetInt("Carrots") >= UnityScript.Lang.UnityBuiltins.parseInt(Label_Character_Price.text))
 			{
 				UnityEngine.PlayerPrefs.SetInt("BuyCharacter", UnityEngine.PlayerPrefs.GetInt("BuyCharacter", 0) + 1);
 				if (Global.M_Type[1] == "BCHA" && UnityEngine.PlayerPrefs.GetInt("Mission_Part1") == 0 && UnityEngine.PlayerPrefs.GetInt("BuyCharacter") >= Global.M_Amount[1])
@@ -1054,7 +1054,7 @@ public partial class Home_Panel_Buttons : MonoBehaviour
 				{
 					((rabbit)Rabbit.GetComponent(typeof(rabbit))).StartCoroutine_Auto(((rabbit)Rabbit.GetComponent(typeof(rabbit))).Complete_Mission_Part(3));
 				}
-				UseCarrots(UnityScript.Lang.UnityBuiltins.parseInt(Label_Character_Price.text.ToString()));
+				UseCarrots(UnityScript.Lang.UnityBuiltins.parseInt(Label_Character_Price.text));
 				if (Character_Label_Line_1.text == "COMMANDO")
 				{
 					UnityEngine.PlayerPrefs.SetInt("Char2", 1);
@@ -1080,7 +1080,7 @@ public partial class Home_Panel_Buttons : MonoBehaviour
 					UnityEngine.PlayerPrefs.SetInt("Char8", 1);
 					UnityEngine.PlayerPrefs.SetInt("CurrentBunny", 8);
 				}
-				((Behaviour)Carrot_Bunny_Panel).enabled = false;
+				Carrot_Bunny_Panel.enabled = false;
 				StartCoroutine_Auto(Notification("YOU BOUGHT", Character_Label_Line_1.text + " BUNNY"));
 				Label_Character_Price.text = "SELECTED";
 				Background_Price_Slot.color = new Color(0.4f, 0.4f, 0.8f, 1);
@@ -1144,10 +1144,10 @@ public partial class Home_Panel_Buttons : MonoBehaviour
 	
 	public virtual void BuyOwlUpgrade()
 	{
-		if (UnityEngine.PlayerPrefs.GetInt("Carrots") >= BoostPrice[(int)UnityEngine.PlayerPrefs.GetFloat("Owl", (float)0)])
+		if (UnityEngine.PlayerPrefs.GetInt("Carrots") >= BoostPrice[(int)UnityEngine.PlayerPrefs.GetFloat("Owl", 0)])
 		{
 			UseCarrots(BoostPrice[(int)UnityEngine.PlayerPrefs.GetFloat("Owl")]);
-			UnityEngine.PlayerPrefs.SetFloat("Owl", UnityEngine.PlayerPrefs.GetFloat("Owl", (float)0) + 1);
+			UnityEngine.PlayerPrefs.SetFloat("Owl", UnityEngine.PlayerPrefs.GetFloat("Owl", 0) + 1);
 			OwlSlider.sliderValue = UnityEngine.PlayerPrefs.GetFloat("Owl") / 6;
 			if (!(UnityEngine.PlayerPrefs.GetFloat("Owl") >= 6))
 			{
@@ -1171,10 +1171,10 @@ public partial class Home_Panel_Buttons : MonoBehaviour
 	
 	public virtual void BuyMultiUpgrade()
 	{
-		if (UnityEngine.PlayerPrefs.GetInt("Carrots") >= BoostPrice[(int)UnityEngine.PlayerPrefs.GetFloat("Multi", (float)0)])
+		if (UnityEngine.PlayerPrefs.GetInt("Carrots") >= BoostPrice[(int)UnityEngine.PlayerPrefs.GetFloat("Multi", 0)])
 		{
 			UseCarrots(BoostPrice[(int)UnityEngine.PlayerPrefs.GetFloat("Multi")]);
-			UnityEngine.PlayerPrefs.SetFloat("Multi", UnityEngine.PlayerPrefs.GetFloat("Multi", (float)0) + 1);
+			UnityEngine.PlayerPrefs.SetFloat("Multi", UnityEngine.PlayerPrefs.GetFloat("Multi", 0) + 1);
 			MultiSlider.sliderValue = UnityEngine.PlayerPrefs.GetFloat("Multi") / 6;
 			if (!(UnityEngine.PlayerPrefs.GetFloat("Multi") >= 6))
 			{
@@ -1198,10 +1198,10 @@ public partial class Home_Panel_Buttons : MonoBehaviour
 	
 	public virtual void BuyMagnetUpgrade()
 	{
-		if (UnityEngine.PlayerPrefs.GetInt("Carrots") >= BoostPrice[(int)UnityEngine.PlayerPrefs.GetFloat("Magnet", (float)0)])
+		if (UnityEngine.PlayerPrefs.GetInt("Carrots") >= BoostPrice[(int)UnityEngine.PlayerPrefs.GetFloat("Magnet", 0)])
 		{
 			UseCarrots(BoostPrice[(int)UnityEngine.PlayerPrefs.GetFloat("Magnet")]);
-			UnityEngine.PlayerPrefs.SetFloat("Magnet", UnityEngine.PlayerPrefs.GetFloat("Magnet", (float)0) + 1);
+			UnityEngine.PlayerPrefs.SetFloat("Magnet", UnityEngine.PlayerPrefs.GetFloat("Magnet", 0) + 1);
 			MagnetSlider.sliderValue = UnityEngine.PlayerPrefs.GetFloat("Magnet") / 6;
 			if (!(UnityEngine.PlayerPrefs.GetFloat("Magnet") >= 6))
 			{
@@ -1225,10 +1225,10 @@ public partial class Home_Panel_Buttons : MonoBehaviour
 	
 	public virtual void BuySneakersUpgrade()
 	{
-		if (UnityEngine.PlayerPrefs.GetInt("Carrots") >= BoostPrice[(int)UnityEngine.PlayerPrefs.GetFloat("Sneakers", (float)0)])
+		if (UnityEngine.PlayerPrefs.GetInt("Carrots") >= BoostPrice[(int)UnityEngine.PlayerPrefs.GetFloat("Sneakers", 0)])
 		{
 			UseCarrots(BoostPrice[(int)UnityEngine.PlayerPrefs.GetFloat("Sneakers")]);
-			UnityEngine.PlayerPrefs.SetFloat("Sneakers", UnityEngine.PlayerPrefs.GetFloat("Sneakers", (float)0) + 1);
+			UnityEngine.PlayerPrefs.SetFloat("Sneakers", UnityEngine.PlayerPrefs.GetFloat("Sneakers", 0) + 1);
 			SneakerSlider.sliderValue = UnityEngine.PlayerPrefs.GetFloat("Sneakers") / 6;
 			if (!(UnityEngine.PlayerPrefs.GetFloat("Sneakers") >= 6))
 			{

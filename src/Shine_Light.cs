@@ -10,9 +10,9 @@ public class Shine_Light : MonoBehaviour
 	public IEnumerator OnBecameVisible()
 	{
 		this.enabled = true;
-		LeanTween.scale(this.gameObject, new Vector3(((float) 3), ((float) 3), ((float) 0)), 1f, new Hashtable(){{"repeat", -1}, {"loopType", LeanTweenType.pingPong}, {"ease", LeanTweenType.easeOutElastic}});
+		LeanTween.scale(this.gameObject, new Vector3(3, 3, 0), 1f, new Hashtable(){{"repeat", -1}, {"loopType", LeanTweenType.pingPong}, {"ease", LeanTweenType.easeOutElastic}});
 		yield return new WaitForSeconds(1f);
-		LeanTween.scale(this.gameObject, new Vector3(1.5f, 1.5f, ((float) 0)), 0.5f, new Hashtable(){{"repeat", -1}, {"loopType", LeanTweenType.pingPong}, {"ease", LeanTweenType.easeInSine}});
+		LeanTween.scale(this.gameObject, new Vector3(1.5f, 1.5f, 0), 0.5f, new Hashtable(){{"repeat", -1}, {"loopType", LeanTweenType.pingPong}, {"ease", LeanTweenType.easeInSine}});
 		yield return new WaitForSeconds(0.5f);
 	}
 	
@@ -23,7 +23,7 @@ public class Shine_Light : MonoBehaviour
 	
 	public void Update()
 	{
-		this.transform.Rotate(((float) 0), ((float) 0), Time.deltaTime * ((float) 60));
+		this.transform.Rotate(0, 0, Time.deltaTime * 60);
 	}
 	
 	public void Main()

@@ -171,8 +171,8 @@ public class SwipeJS : MonoBehaviour
 		{
 			if (rndamount == 0)
 			{
-				rndcoind = (int)(UnityEngine.Random.value * (float)2);
-				rndamount = (int)(UnityEngine.Random.value * (float)7 + (float)3);
+				rndcoind = (int)(UnityEngine.Random.value * 2);
+				rndamount = (int)(UnityEngine.Random.value * 7 + 3);
 				if (rndcoind == 0)
 				{
 					coincurpos--;
@@ -335,13 +335,13 @@ public class SwipeJS : MonoBehaviour
 		{
 			if (Global.ShoeTimer > 0)
 			{
-				if (Global.ShoeTimer == 500 * (PlayerPrefs.GetFloat("Sneakers") + (float)1))
+				if (Global.ShoeTimer == 500 * (PlayerPrefs.GetFloat("Sneakers") + 1))
 				{
 					TotalShoeTime = Global.ShoeTimer;
 					ShoesOn();
 				}
 				Global.ShoeTimer--;
-				Shoe_Progress_Slider.sliderValue = (float)1 - (TotalShoeTime - (float)Global.ShoeTimer) / TotalShoeTime;
+				Shoe_Progress_Slider.sliderValue = 1 - (TotalShoeTime - Global.ShoeTimer) / TotalShoeTime;
 				if (Global.ShoeTimer == 0)
 				{
 					ShoesOff();
@@ -349,13 +349,13 @@ public class SwipeJS : MonoBehaviour
 			}
 			if (Global.MagnetTimer > 0)
 			{
-				if (Global.MagnetTimer == 1000 * (PlayerPrefs.GetFloat("Magnet") + (float)1))
+				if (Global.MagnetTimer == 1000 * (PlayerPrefs.GetFloat("Magnet") + 1))
 				{
 					TotalMagnetTime = Global.MagnetTimer;
 					MagnetOn();
 				}
 				Global.MagnetTimer--;
-				Shoe_Progress_Slider.sliderValue = (float)1 - (TotalMagnetTime - (float)Global.MagnetTimer) / TotalMagnetTime;
+				Shoe_Progress_Slider.sliderValue = 1 - (TotalMagnetTime - Global.MagnetTimer) / TotalMagnetTime;
 				if (Global.MagnetTimer == 0)
 				{
 					MagnetOff();
@@ -363,13 +363,13 @@ public class SwipeJS : MonoBehaviour
 			}
 			if (Global.Starx2Timer > 0)
 			{
-				if (Global.Starx2Timer == 500 * (PlayerPrefs.GetFloat("Multi") + (float)1))
+				if (Global.Starx2Timer == 500 * (PlayerPrefs.GetFloat("Multi") + 1))
 				{
 					TotalStarx2Time = Global.Starx2Timer;
 					Starx2On();
 				}
 				Global.Starx2Timer--;
-				Shoe_Progress_Slider.sliderValue = (float)1 - (TotalStarx2Time - (float)Global.Starx2Timer) / TotalStarx2Time;
+				Shoe_Progress_Slider.sliderValue = 1 - (TotalStarx2Time - Global.Starx2Timer) / TotalStarx2Time;
 				if (Global.Starx2Timer == 0)
 				{
 					Starx2Off();
@@ -377,13 +377,13 @@ public class SwipeJS : MonoBehaviour
 			}
 			if (Global.OwlTimer > 0)
 			{
-				if (Global.OwlTimer == 500 * (PlayerPrefs.GetFloat("Owl") + (float)1))
+				if (Global.OwlTimer == 500 * (PlayerPrefs.GetFloat("Owl") + 1))
 				{
 					TotalOwlTime = Global.OwlTimer;
 					OwlOn();
 				}
 				Global.OwlTimer--;
-				Shoe_Progress_Slider.sliderValue = (float)1 - (TotalOwlTime - (float)Global.OwlTimer) / TotalOwlTime;
+				Shoe_Progress_Slider.sliderValue = 1 - (TotalOwlTime - Global.OwlTimer) / TotalOwlTime;
 				if (Global.OwlTimer == 0)
 				{
 					OwlOff();
@@ -393,11 +393,11 @@ public class SwipeJS : MonoBehaviour
 			{
 				if (Global.Starx2Timer > 0)
 				{
-					Global.TempScore += (float)(0.8f * (float)PlayerPrefs.GetInt("currentMission", 1));
+					Global.TempScore += 0.8f * PlayerPrefs.GetInt("currentMission", 1);
 				}
 				else
 				{
-					Global.TempScore += (float)(0.4f * (float)PlayerPrefs.GetInt("currentMission", 1));
+					Global.TempScore += 0.4f * PlayerPrefs.GetInt("currentMission", 1);
 				}
 			}
 			Global.Score = (int)Global.TempScore;
@@ -451,7 +451,7 @@ public class SwipeJS : MonoBehaviour
 				Global.BearFollowTimer--;
 				if (Global.BearFollowTimer == 0)
 				{
-					LeanTween.move(Bear, new Vector3(Bear.transform.position.x, Bear.transform.position.y, -85f), (float)2);
+					LeanTween.move(Bear, new Vector3(Bear.transform.position.x, Bear.transform.position.y, -85f), 2f);
 				}
 			}
 			if (!Global.OnOwl)
@@ -560,7 +560,7 @@ public class SwipeJS : MonoBehaviour
 		int sceneryCount = scenery.Length;
 		while (sceneryIndex < sceneryCount)
 		{
-			if (!(Vector3.Distance(scenery[sceneryIndex].transform.position, Rabbit.transform.position) >= (float)amount))
+			if (!(Vector3.Distance(scenery[sceneryIndex].transform.position, Rabbit.transform.position) >= amount))
 			{
 				if (scenery[sceneryIndex].name.Substring(0, 10) == "prefab9.01" || scenery[sceneryIndex].name.Substring(0, 10) == "prefab9.13" || scenery[sceneryIndex].name.Substring(0, 9) == "prefab8.1")
 				{
@@ -580,7 +580,7 @@ public class SwipeJS : MonoBehaviour
 		int moveCount = moveObjects.Length;
 		while (moveIndex < moveCount)
 		{
-			if (!(Vector3.Distance(moveObjects[moveIndex].transform.position, Rabbit.transform.position) >= (float)amount))
+			if (!(Vector3.Distance(moveObjects[moveIndex].transform.position, Rabbit.transform.position) >= amount))
 			{
 				UnityEngine.Object.Destroy(moveObjects[moveIndex]);
 			}
@@ -601,7 +601,7 @@ public class SwipeJS : MonoBehaviour
 	public virtual IEnumerator BlinkRabbit()
 	{
 		RabbitRenderer.renderer.enabled = false;
-		yield return new WaitForSeconds((float)((200 - Global.DeadTimer) / 20));
+		yield return new WaitForSeconds((200 - Global.DeadTimer) / 20);
 		RabbitRenderer.renderer.enabled = true;
 	}
 

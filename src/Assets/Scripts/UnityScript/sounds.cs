@@ -10,7 +10,7 @@ public class sounds : UnityEngine.MonoBehaviour {
     public sounds() {
     }
     public void OnTriggerEnter(UnityEngine.Collider other) {
-        UnityEngine.Debug.Log("Collide:" + other.name.ToString());
+        UnityEngine.Debug.Log("Collide:" + other.name);
         if (other.name == "HIPPOPOTAMUS" || other.name == "HIPPOPOTAMUS(Clone)") {
             UnityEngine.Debug.Log("Collide with HIPPOPOTAMUS!");
             UnityEngine.AudioSource.PlayClipAtPoint(hippo1, PlayerPos.transform.position);

@@ -22,7 +22,7 @@ public class coin : MonoBehaviour
 			float toValue = 720;
 			float time = 2;
 			Hashtable hashtable = new Hashtable();
-			hashtable.Add("repeat", (int)-1);
+			hashtable.Add("repeat", -1);
 			hashtable.Add("loopType", LeanTweenType.once);
 			anon.tween = LeanTween.rotateY(gameObject, toValue, time, hashtable);
 		}

@@ -96,7 +96,7 @@ public class chest : UnityEngine.MonoBehaviour {
         animation.Play("open");
         if (currentReward == 3) Rewards[3].animation.Play();
         yield return new UnityEngine.WaitForSeconds(1);
-        int rewarded = new int();
+        int rewarded = 0;
         if (currentReward == 0) {
             UnityEngine.PlayerPrefs.SetInt("pumpkins", UnityEngine.PlayerPrefs.GetInt("pumpkins", 0) + 1);
             UnityEngine.Debug.Log("Pumpkins=" + UnityEngine.PlayerPrefs.GetInt("pumpkins"));
