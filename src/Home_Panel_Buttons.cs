@@ -751,9 +751,8 @@ public partial class Home_Panel_Buttons : MonoBehaviour
 				UnityEngine.Debug.Log("DEAD in THE SHOP! OPEN!");
 				((Camera)MainCam.GetComponent(typeof(Camera))).depth = -1;
 				((Camera)MainCam.GetComponent(typeof(Camera))).clearFlags = CameraClearFlags.Skybox;
-				float rabbitY = 0;
 				Vector3 v = Rabbit.transform.position;
-				v.y = rabbitY;
+				v.y = 0;
 				Rabbit.transform.position = v;
 				if (Global.NeedMoreHearts > 0)
 				{
@@ -777,9 +776,8 @@ public partial class Home_Panel_Buttons : MonoBehaviour
 				Button_Screen.active = false;
 				((Camera)MainCam.GetComponent(typeof(Camera))).depth = 1;
 				((Camera)MainCam.GetComponent(typeof(Camera))).clearFlags = CameraClearFlags.Depth;
-				float rabbitY = 15.9f;
 				Vector3 v = Rabbit.transform.position;
-				v.y = rabbitY;
+				v.y = 15.9f;
 				Rabbit.transform.position = v;
 				Game_End.SetActiveRecursively(true);
 			}
@@ -822,29 +820,23 @@ public partial class Home_Panel_Buttons : MonoBehaviour
 			Bunny_Panel.SetActiveRecursively(true);
 			((Camera)MainCam.GetComponent(typeof(Camera))).depth = 1;
 			((Camera)MainCam.GetComponent(typeof(Camera))).clearFlags = CameraClearFlags.Depth;
-			float camX = 202.5f;
 			Vector3 v = MainCam.transform.position;
-			v.x = camX;
+			v.x = 202.5f;
 			MainCam.transform.position = v;
-			float camY = 19.39f;
 			v = MainCam.transform.position;
-			v.y = camY;
+			v.y = 19.39f;
 			MainCam.transform.position = v;
-			float camZ = -76.4f;
 			v = MainCam.transform.position;
-			v.z = camZ;
+			v.z = -76.4f;
 			MainCam.transform.position = v;
-			float rabbitX = 199.45f;
 			v = Rabbit.transform.position;
-			v.x = rabbitX;
+			v.x = 199.45f;
 			Rabbit.transform.position = v;
-			float rabbitY = 18.5f;
 			v = Rabbit.transform.position;
-			v.y = rabbitY;
+			v.y = 18.5f;
 			Rabbit.transform.position = v;
-			int rabbitZ = -77;
 			v = Rabbit.transform.position;
-			v.z = rabbitZ;
+			v.z = -77;
 			Rabbit.transform.position = v;
 			Rabbit.animation.Play("emotion_02");
 			Rabbit.animation.wrapMode = WrapMode.Once;
@@ -888,29 +880,23 @@ public partial class Home_Panel_Buttons : MonoBehaviour
 			Bunny_Panel.SetActiveRecursively(false);
 			((Camera)MainCam.GetComponent(typeof(Camera))).depth = -1;
 			((Camera)MainCam.GetComponent(typeof(Camera))).clearFlags = CameraClearFlags.Skybox;
-			float camX = 2.4f;
 			Vector3 v = MainCam.transform.position;
-			v.x = camX;
+			v.x = 2.4f;
 			MainCam.transform.position = v;
-			float camY = 18.03138f;
 			v = MainCam.transform.position;
-			v.y = camY;
+			v.y = 18.03138f;
 			MainCam.transform.position = v;
-			float camZ = -105.2f;
 			v = MainCam.transform.position;
-			v.z = camZ;
+			v.z = -105.2f;
 			MainCam.transform.position = v;
-			float rabbitX = -2.2f;
 			v = Rabbit.transform.position;
-			v.x = rabbitX;
+			v.x = -2.2f;
 			Rabbit.transform.position = v;
-			float rabbitY = 15.2f;
 			v = Rabbit.transform.position;
-			v.y = rabbitY;
+			v.y = 15.2f;
 			Rabbit.transform.position = v;
-			float rabbitZ = -105.9f;
 			v = Rabbit.transform.position;
-			v.z = rabbitZ;
+			v.z = -105.9f;
 			Rabbit.transform.position = v;
 			Button_Screen.active = true;
 			Tap_to_Play.SetActiveRecursively(true);
@@ -1128,16 +1114,14 @@ public partial class Home_Panel_Buttons : MonoBehaviour
 			{
 				StartCoroutine_Auto(NotificationL("U NEED " + (Global.NeedMoreHearts - UnityEngine.PlayerPrefs.GetInt("Hearts")) + " HEARTS", "TO CONTINUE!"));
 			}
-			int gridY = 2000;
 			Vector3 v = Drag_Panel_Store_Grid.transform.localPosition;
-			v.y = gridY;
+			v.y = 2000;
 			Drag_Panel_Store_Grid.transform.localPosition = v;
 		}
 		else
 		{
-			int gridY = 280;
 			Vector3 v = Drag_Panel_Store_Grid.transform.localPosition;
-			v.y = gridY;
+			v.y = 280;
 			Drag_Panel_Store_Grid.transform.localPosition = v;
 		}
 	}

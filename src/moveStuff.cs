@@ -356,8 +356,7 @@ public class moveStuff : MonoBehaviour
 						if (TunnelAmount == 3) curPrefab = 82;
 						if (TunnelAmount == 2) curPrefab = 83;
 						if (TunnelAmount == 1) curPrefab = 84;
-						GameObject tunnelPrefab = null;
-						tunnelPrefab = Prefabs[curPrefab];
+						GameObject tunnelPrefab = Prefabs[curPrefab];
 						StartCoroutine(PlayAnimalSound(animals[curPrefab]));
 						Instantiate(tunnelPrefab, new Vector3(-0.75f, 0, gap * 6 + offset), Quaternion.identity);
 					} else SwitchToTunnel = false;
@@ -388,8 +387,7 @@ public class moveStuff : MonoBehaviour
 						if (RandomPart == 0) curPrefab = (int) (UnityEngine.Random.value * 9 + 130);
 						if (RandomPart == 1) curPrefab = (int) (UnityEngine.Random.value * 17 + 101);
 						if (RandomPart == 2) curPrefab = 118;
-						GameObject randomPrefab = null;
-						randomPrefab = Prefabs[curPrefab];
+						GameObject randomPrefab = Prefabs[curPrefab];
 						StartCoroutine(PlayAnimalSound(animals[curPrefab]));
 						Instantiate(randomPrefab, new Vector3(-0.75f, 0, gap * 6 + offset), Quaternion.identity);
 						RandomPart ++;

@@ -906,10 +906,9 @@ public class rabbit : MonoBehaviour
 
         yield return new WaitForSeconds(0.1f);
         MainCam.GetComponent<moveStuff>().StartCoroutine(MainCam.GetComponent<moveStuff>().MoveCamera());
-        int rot = 0;
         Quaternion rotdirect = BlackRabbit.transform.rotation;
         Vector3 rotDirVec = rotdirect.eulerAngles;
-        rotDirVec.y = rot;
+        rotDirVec.y = 0;
         rotdirect.eulerAngles = rotDirVec;
         BlackRabbit.transform.rotation = rotdirect;
         BlackRabbit.animation.Play("run_03");

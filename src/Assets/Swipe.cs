@@ -554,9 +554,8 @@ public class SwipeJS : MonoBehaviour
 			Rabbit.transform.position = position;
 		}
 		AudioSource.PlayClipAtPoint(shield_sound, MainCam.transform.position);
-		GameObject[] SceneryHit = GameObject.FindGameObjectsWithTag("Prefab");
 		int sceneryIndex = 0;
-		GameObject[] scenery = SceneryHit;
+		GameObject[] scenery = GameObject.FindGameObjectsWithTag("Prefab");
 		int sceneryCount = scenery.Length;
 		while (sceneryIndex < sceneryCount)
 		{
@@ -574,9 +573,8 @@ public class SwipeJS : MonoBehaviour
 			}
 			sceneryIndex++;
 		}
-		GameObject[] moveObjectsHit = GameObject.FindGameObjectsWithTag("moveObject");
 		int moveIndex = 0;
-		GameObject[] moveObjects = moveObjectsHit;
+		GameObject[] moveObjects = GameObject.FindGameObjectsWithTag("moveObject");
 		int moveCount = moveObjects.Length;
 		while (moveIndex < moveCount)
 		{
@@ -587,12 +585,9 @@ public class SwipeJS : MonoBehaviour
 			moveIndex++;
 		}
 		GameObject LightShine = (GameObject)UnityEngine.Object.Instantiate(Shine_Light, Rabbit.transform.position, Quaternion.identity);
-		GameObject shine = LightShine;
-		Vector3 scale = new Vector3(20f, 20f, 20f);
-		float time = 1f;
 		Hash hash = new Hash();
 		hash.Add("ease", LeanTweenType.easeOutExpo);
-		LeanTween.scale(shine, scale, time, hash);
+		LeanTween.scale(LightShine, new Vector3(20f, 20f, 20f), 1f, hash);
 		yield return new WaitForSeconds(1f);
 		UnityEngine.Object.Destroy(LightShine);
 		ShieldOff();
@@ -764,12 +759,9 @@ public class SwipeJS : MonoBehaviour
 		position.x = RabbitPos[Global.CurrentRabbitPos];
 		LeanTween.move(Rabbit, position, tweenSpeed);
 		BearVector3 = Bear.transform.position;
-		GameObject bear = Bear;
-		Vector3 to = new Vector3(position.x, BearVector3.y, BearVector3.z);
-		float time = tweenSpeed * 3f;
 		Hash hash = new Hash();
 		hash.Add("ease", LeanTweenType.easeOutExpo);
-		LeanTween.move(bear, to, time, hash);
+		LeanTween.move(Bear, new Vector3(position.x, BearVector3.y, BearVector3.z), tweenSpeed * 3f, hash);
 		Vector3 position2 = MainCam.transform.position;
 		position2.x = RabbitPos[Global.CurrentRabbitPos];
 		LeanTween.move(MainCam, position2, tweenSpeed);
@@ -788,12 +780,9 @@ public class SwipeJS : MonoBehaviour
 		position.x = RabbitPos[Global.CurrentRabbitPos];
 		LeanTween.move(Rabbit, position, tweenSpeed);
 		BearVector3 = Bear.transform.position;
-		GameObject bear = Bear;
-		Vector3 to = new Vector3(position.x, BearVector3.y, BearVector3.z);
-		float time = tweenSpeed * 3f;
 		Hash hash = new Hash();
 		hash.Add("ease", LeanTweenType.easeOutExpo);
-		LeanTween.move(bear, to, time, hash);
+		LeanTween.move(Bear, new Vector3(position.x, BearVector3.y, BearVector3.z), tweenSpeed * 3f, hash);
 		Vector3 position2 = MainCam.transform.position;
 		position2.x = RabbitPos[Global.CurrentRabbitPos];
 		LeanTween.move(MainCam, position2, tweenSpeed);

@@ -51,9 +51,8 @@ public class save_me : UnityEngine.MonoBehaviour {
             Global.Saved = true;
             yield return new UnityEngine.WaitForSeconds(1f);
             Game_Panel.SetActiveRecursively(true);
-            float rabbitX = Rabbit.transform.position.x;
             UnityEngine.Vector3 camPos = MainCam.transform.position;
-            camPos.x = rabbitX;
+            camPos.x = Rabbit.transform.position.x;
             MainCam.transform.position = camPos;
             UnityEngine.Vector3 rabbitPos = Rabbit.transform.position;
             rabbitPos.z = -78f;

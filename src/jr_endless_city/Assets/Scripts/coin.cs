@@ -17,14 +17,10 @@ public class coin : MonoBehaviour
 		enabled = true;
 		if (RuntimeServices.EqualityOperator(tween, null))
 		{
-			coin anon = this;
-			GameObject gameObject = base.gameObject;
-			float toValue = 720;
-			float time = 2;
 			Hashtable hashtable = new Hashtable();
 			hashtable.Add("repeat", -1);
 			hashtable.Add("loopType", LeanTweenType.once);
-			anon.tween = LeanTween.rotateY(gameObject, toValue, time, hashtable);
+			tween = LeanTween.rotateY(gameObject, 720, 2, hashtable);
 		}
 	}
 

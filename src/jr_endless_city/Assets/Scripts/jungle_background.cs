@@ -28,9 +28,8 @@ public class jungle_background : MonoBehaviour
 			transform.Translate(Vector3.left * Time.deltaTime * direction);
 			if (!(transform.position.z >= -100))
 			{
-				int z3 = 40;
 				Vector3 position = transform.position;
-				position.z = z3;
+				position.z = 40;
 				transform.position = position;
 			}
 		}
