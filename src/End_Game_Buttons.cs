@@ -213,7 +213,7 @@ public class End_Game_Buttons : MonoBehaviour
 		
 		Game_Panel.SetActiveRecursively(false);
 		
-		BlackRabbit.transform.position = new Vector3(0, 15.2f, -109.2409f);
+		BlackRabbit.transform.position = new Vector3(0, Global.RabbitHeight, -109.2409f);
 		BlackRabbit.animation.Play("run_03");
 		BlackRabbit.animation.wrapMode = WrapMode.Loop;
 		
@@ -274,7 +274,7 @@ public class End_Game_Buttons : MonoBehaviour
 		Game_Panel.SetActiveRecursively(true);
 		
 		MainCam.transform.position = new Vector3(0, 18, -81.5f);
-		transform.position = new Vector3(0, 15.2f, -78f);
+		transform.position = new Vector3(0, Global.RabbitHeight, -78f);
 		
 		BlackRabbit.transform.position = new Vector3(0, 15.25f, -79f);
 		Vector3 blackRabbitAngles = BlackRabbit.transform.eulerAngles;

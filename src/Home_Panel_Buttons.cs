@@ -893,7 +893,7 @@ public partial class Home_Panel_Buttons : MonoBehaviour
 			v.x = -2.2f;
 			Rabbit.transform.position = v;
 			v = Rabbit.transform.position;
-			v.y = 15.2f;
+			v.y = Global.RabbitHeight;
 			Rabbit.transform.position = v;
 			v = Rabbit.transform.position;
 			v.z = -105.9f;

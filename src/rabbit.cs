@@ -895,10 +895,10 @@ public class rabbit : MonoBehaviour
         yield return new WaitForSeconds(2);
         Home_Panel.SetActiveRecursively(false);
         Game_Panel.SetActiveRecursively(true);
-        LeanTween.move(gameObject, new Vector3(0, 15.2f, -78f), 2.5f);
+        LeanTween.move(gameObject, new Vector3(0, Global.RabbitHeight, -78f), 2.5f);
 
         yield return new WaitForSeconds(0.1f);
-        LeanTween.move(BlackRabbit, new Vector3(0, 15.2f, -79f), 2.5f);
+        LeanTween.move(BlackRabbit, new Vector3(0, Global.RabbitHeight, -79f), 2.5f);
         LeanTween.rotateY(gameObject, 0, 1.0f);
         animation.Play("run_01");
         animation.wrapMode = WrapMode.Loop;
@@ -1205,7 +1205,7 @@ public class rabbit : MonoBehaviour
                         LeanTween.moveZ(gameObject, -80f, 1.2f);
                         if (Global.inTheTunnel == false)
                         {
-                            LeanTween.moveY(gameObject, 15.2f, 1.0f, new Hashtable
+                            LeanTween.moveY(gameObject, Global.RabbitHeight, 1.0f, new Hashtable
                             {
                                 { "ease", LeanTweenType.easeOutSine }
                             });

@@ -468,12 +468,10 @@ public class SwipeJS : MonoBehaviour
 			{
 				StartCoroutine_Auto(playFootSteps());
 			}
-			float resetHeight;
 			if (!(Rabbit.transform.localPosition.y >= 5f))
 			{
-				resetHeight = 15.2f;
 				Vector3 localPosition = Rabbit.transform.localPosition;
-				localPosition.y = resetHeight;
+				localPosition.y = Global.RabbitHeight;
 				Rabbit.transform.localPosition = localPosition;
 				((rabbit)Rabbit.GetComponent(typeof(rabbit))).StartCoroutine_Auto(((rabbit)Rabbit.GetComponent(typeof(rabbit))).Died(1));
 			}

@@ -59,7 +59,7 @@ public class save_me : UnityEngine.MonoBehaviour {
             Rabbit.transform.position = rabbitPos;
             if (!Global.inTheTunnel) {
                 LeanTween.move(BlackRabbit, new UnityEngine.Vector3(transform.position.x - 0.15f, 15.25f, -77.2f), 1.2f);
-                BlackRabbit.transform.position = new UnityEngine.Vector3(Rabbit.transform.position.x, 15.2f, -79f);
+                BlackRabbit.transform.position = new UnityEngine.Vector3(Rabbit.transform.position.x, Global.RabbitHeight, -79f);
                 UnityEngine.Vector3 groundPos = Rabbit.transform.position;
                 groundPos.y = 16f;
                 Rabbit.transform.position = groundPos;
