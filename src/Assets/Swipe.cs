@@ -119,7 +119,7 @@ public class SwipeJS : MonoBehaviour
 
 	private bool doitonce;
 
-	private Vector3 tempie;
+	private Vector3 camPosition;
 
 	public SwipeJS()
 	{
@@ -461,9 +461,9 @@ public class SwipeJS : MonoBehaviour
 				BearmoveDirection.y -= gravity * Time.deltaTime;
 				RabbitController.Move(moveDirection * Time.deltaTime);
 			}
-			tempie = MainCam.transform.position;
-			tempie.y = Rabbit.transform.position.y + 3f;
-			MainCam.transform.position = tempie;
+			camPosition = MainCam.transform.position;
+			camPosition.y = Rabbit.transform.position.y + 3f;
+			MainCam.transform.position = camPosition;
 			if (!Global.Jumping && !Global.Sliding && !playfootstep && !Global.OnOwl)
 			{
 				StartCoroutine_Auto(playFootSteps());
