@@ -188,11 +188,6 @@ public partial class Home_Panel_Buttons : MonoBehaviour
 
 	public int[] BoostPrice;
 
-	public Home_Panel_Buttons()
-	{
-		
-	}
-
 	public virtual IEnumerator Start()
 	{
 		UnityEngine.PlayerPrefs.SetInt("Char1", 1);
@@ -1422,8 +1417,4 @@ public partial class Home_Panel_Buttons : MonoBehaviour
 		
 	}
 	
-	
-	public virtual void Main()
-	{
-	}
 }

@@ -26,8 +26,4 @@ public class Shine_Light : MonoBehaviour
 		this.transform.Rotate(0, 0, Time.deltaTime * 60);
 	}
 	
-	public void Main()
-	{
-	}
-	
 }

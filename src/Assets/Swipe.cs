@@ -785,8 +785,4 @@ public class SwipeJS : MonoBehaviour
 		position2.x = RabbitPos[Global.CurrentRabbitPos];
 		LeanTween.move(MainCam, position2, tweenSpeed);
 	}
-
-	public virtual void Main()
-	{
-	}
 }

@@ -1,7 +1,5 @@
 [System.Serializable]
 public class rabbittest : UnityEngine.MonoBehaviour {
-    public rabbittest() {
-    }
     public void OnBecameVisible() => enabled = true;
     public void OnBecameInvisible() => enabled = false;
     public void Start() {

@@ -10,8 +10,6 @@ public class save_me : UnityEngine.MonoBehaviour {
     private UnityEngine.GameObject Game_Panel;
     private Home_Panel_Buttons HPB;
     public SwipeJS EasyTouchObj;
-    public save_me() {
-    }
     public void Start() {
         Button_Save_me = UnityEngine.GameObject.Find("Button_Save_me");
         Hearts_Available = (UILabel)UnityEngine.GameObject.Find("Hearts_Available").GetComponent(typeof(UILabel));

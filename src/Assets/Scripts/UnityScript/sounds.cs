@@ -7,8 +7,6 @@ public class sounds : UnityEngine.MonoBehaviour {
     public UnityEngine.AudioClip elephant;
     public UnityEngine.AudioClip crocodile;
     public UnityEngine.GameObject PlayerPos;
-    public sounds() {
-    }
     public void OnTriggerEnter(UnityEngine.Collider other) {
         UnityEngine.Debug.Log("Collide:" + other.name);
         if (other.name == "HIPPOPOTAMUS" || other.name == "HIPPOPOTAMUS(Clone)") {

@@ -1,8 +1,6 @@
 [System.Serializable]
 public class tutorial_swipe_left : UnityEngine.MonoBehaviour {
     private UnityEngine.GameObject Tutorial_Finger_Sprite;
-    public tutorial_swipe_left() {
-    }
     public void Start() {
         Tutorial_Finger_Sprite = UnityEngine.GameObject.Find("Tutorial_Finger_Sprite_Left");
         StartCoroutine_Auto(FingerMove());

@@ -1,8 +1,6 @@
 [System.Serializable]
 public class tutorial_swipe_right : UnityEngine.MonoBehaviour {
     private UnityEngine.GameObject Tutorial_Finger_Sprite;
-    public tutorial_swipe_right() {
-    }
     public void Start() {
         Tutorial_Finger_Sprite = UnityEngine.GameObject.Find("Tutorial_Finger_Sprite_Right");
         StartCoroutine_Auto(FingerMove());

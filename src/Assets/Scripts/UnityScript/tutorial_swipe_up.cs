@@ -1,8 +1,6 @@
 [System.Serializable]
 public class tutorial_swipe_up : UnityEngine.MonoBehaviour {
     private UnityEngine.GameObject Tutorial_Finger_Sprite;
-    public tutorial_swipe_up() {
-    }
     public void Start() {
         Tutorial_Finger_Sprite = UnityEngine.GameObject.Find("Tutorial_Finger_Sprite_UP");
         StartCoroutine_Auto(FingerMove());
