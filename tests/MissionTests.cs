@@ -14,7 +14,7 @@ public class MissionTests
 		Assert.True(Checked(game, 1) && Checked(game, 2) && !Checked(game, 3));
 		Assert.Equal(7500 - 2 * 1600, PlayerPrefs.GetInt("Carrots"));
 		game.Play();
-		said = game.Run("swipe Down", "wait 0.7", "swipe Down", "wait 0.7", "swipe Down", "wait 0.7", "swipe Down", "wait 0.7");
+		said = game.Run("swipe Down", "wait 0.7", "swipe Down", "wait 0.7", "swipe Down", "wait 0.7", "swipe Down", "wait 0.7", "swipe Down", "wait 0.7");
 		Assert.Contains("Notification Long:SLIDE 5 TIMES/", said);
 		said = game.Run("wait 5");
 		Assert.Contains("Notification Long:MISSION 1 COMPLETED/SCORE MULTIPLIER X2", said);

@@ -56,6 +56,7 @@ public class RunTests
 		game.Run("wait 0.5");
 		Assert.False(Global.Sliding);
 		Assert.Equal((1, 1), (Global.Jumps, Global.Slides));
+		Assert.Equal((1, 1), (PlayerPrefs.GetInt("totaljumps"), PlayerPrefs.GetInt("Slides")));
 		game.Run("send Anchor PauzeButton", "swipe Left", "send Anchor PauzeButton", "hit FrozenGround", "swipe Left", "hit UnFreeze", "swipe Left");
 		Assert.Equal(1, Global.CurrentRabbitPos);
 	}
@@ -128,6 +129,7 @@ public class RunTests
 		GameObject part = Parts()[1];
 		game.Run("doubletap", "wait 0.1");
 		Assert.Equal(("4", "4"), (game.Text("Shield_Counter"), game.Text("Shop_Label_Shields")));
+		Assert.Equal(1, PlayerPrefs.GetInt("ShieldUsed"));
 		Assert.True(game["shield"].active);
 		Assert.Contains("sound shield_sound", game.Run("hit Rock moveSceneryHit", "wait 1.5"));
 		Assert.Equal(Global.PLAYING, Global.GameMode);

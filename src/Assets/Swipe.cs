@@ -290,7 +290,7 @@ public class SwipeJS : MonoBehaviour
 		if (Global.GameMode == Global.PLAYING && PlayerPrefs.GetInt("shield", 5) > 0 && !Global.Shield)
 		{
 			Global.ShieldUsed++;
-			PlayerPrefs.SetInt("ShieldUsed", PlayerPrefs.GetInt("ShieldUsed", 1) + 1);
+			PlayerPrefs.SetInt("ShieldUsed", PlayerPrefs.GetInt("ShieldUsed", 0) + 1);
 			if (Global.M_Type[1] == "USHA" && PlayerPrefs.GetInt("Mission_Part1") == 0 && PlayerPrefs.GetInt("ShieldUsed") >= Global.M_Amount[1])
 			{
 				((rabbit)Rabbit.GetComponent(typeof(rabbit))).StartCoroutine_Auto(((rabbit)Rabbit.GetComponent(typeof(rabbit))).Complete_Mission_Part(1));
@@ -656,7 +656,7 @@ public class SwipeJS : MonoBehaviour
 			{
 				AudioSource.PlayClipAtPoint(bunny_slide_down, Rabbit.transform.position);
 				Global.Slides++;
-				PlayerPrefs.SetInt("Slides", PlayerPrefs.GetInt("Slides", 1) + 1);
+				PlayerPrefs.SetInt("Slides", PlayerPrefs.GetInt("Slides", 0) + 1);
 				if (Global.M_Type[1] == "SLDA" && PlayerPrefs.GetInt("Mission_Part1") == 0 && PlayerPrefs.GetInt("Slides") >= Global.M_Amount[1])
 				{
 					((rabbit)Rabbit.GetComponent(typeof(rabbit))).StartCoroutine_Auto(((rabbit)Rabbit.GetComponent(typeof(rabbit))).Complete_Mission_Part(1));
@@ -711,7 +711,7 @@ public class SwipeJS : MonoBehaviour
 		{
 			moveDirection.y = 11.5f;
 		}
-		PlayerPrefs.SetInt("totaljumps", PlayerPrefs.GetInt("totaljumps", 1) + 1);
+		PlayerPrefs.SetInt("totaljumps", PlayerPrefs.GetInt("totaljumps", 0) + 1);
 		Global.Jumps++;
 		if (Global.M_Type[1] == "JMPA" && PlayerPrefs.GetInt("Mission_Part1") == 0 && PlayerPrefs.GetInt("totaljumps") >= Global.M_Amount[1])
 		{
