@@ -418,16 +418,12 @@ public class moveStuff : MonoBehaviour
 	public virtual void  SetHeart ()
 	{
 		int roll;
-		GameObject cube1 = null;
-		GameObject cube2 = null;
-		GameObject cube3 = null;
-		GameObject cube4 = null;
+		GameObject cube1 = GameObject.Find("SpecialCube1");
+		GameObject cube2 = GameObject.Find("SpecialCube2");
+		GameObject cube3 = GameObject.Find("SpecialCube3");
+		GameObject cube4 = GameObject.Find("SpecialCube4");
 		if (Global.ShoeTimer == 0 && Global.MagnetTimer == 0 && Global.Starx2Timer == 0) {
 			roll = 0;
-			cube1 = GameObject.Find("SpecialCube1");
-			cube2 = GameObject.Find("SpecialCube2");
-			cube3 = GameObject.Find("SpecialCube3");
-			cube4 = GameObject.Find("SpecialCube4");
 			if (cube1 != null && GameObject.Find("star_x2(Clone)") == null && GameObject.Find("shoe(Clone)") == null && GameObject.Find("magnet(Clone)") == null && GameObject.Find("chest(Clone)") == null) {
 				roll = (int) (UnityEngine.Random.value * 3);
 				if (roll == 0) {

@@ -108,6 +108,10 @@ public class RunTests
 		PlayerPrefs.SetFloat("Multi", 1);
 		game.Run("hit star_x2(Clone) moveScenerySpecial", "wait 0.1");
 		Assert.InRange(Global.Starx2Timer, 990, 1000);
+		GameObject cube = GameObject.Find("SpecialCube1"), part = cube.transform.parent.gameObject;
+		game["Main Camera"].GetComponent<moveStuff>().SetHeart();
+		game.Run("wait 0.0167");
+		Assert.True(cube == null && part != null, "a placeholder is removed while a power-up runs");
 		Assert.True(game["Starx2_Sprite"].active && game["Shoe_Progress"].active);
 		Assert.Equal("2", game.Text("Mission_Multiplier"));
 		game.Run("wait 17");
