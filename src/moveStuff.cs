@@ -23,7 +23,6 @@ public class moveStuff : MonoBehaviour
 	public GameObject Shine_Light;
 	public GameObject MainCam;
 	public int[] animals;
-	private GameObject animal;
 	private int rndNr;
 	private float gap = 11.72f;
 	private int parts;
@@ -498,6 +497,7 @@ public class moveStuff : MonoBehaviour
 	
 	public virtual IEnumerator  Button1 ()
 	{
+		GameObject animal = null;
 		rndNr = (int) (UnityEngine.Random.value * 100);
 		if (rndNr < 25) animal = this.hippo;
 		if (rndNr >= 25 && rndNr < 50) animal = lion;
@@ -521,6 +521,7 @@ public class moveStuff : MonoBehaviour
 	
 	public virtual IEnumerator  Button2 ()
 	{
+		GameObject animal = null;
 		rndNr = (int) (UnityEngine.Random.value * 100);
 		if (rndNr < 25) animal = this.hippo;
 		if (rndNr >= 25 && rndNr < 50) animal = lion;
@@ -544,6 +545,7 @@ public class moveStuff : MonoBehaviour
 	
 	public virtual IEnumerator  Button3 ()
 	{
+		GameObject animal = null;
 		rndNr = (int) (UnityEngine.Random.value * 100);
 		if (rndNr < 25) animal = this.hippo;
 		if (rndNr >= 25 && rndNr < 50) animal = lion;

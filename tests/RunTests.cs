@@ -29,6 +29,18 @@ public class RunTests
 			game.Run("send Rabbit PressedStart", "wait 12");
 			Assert.Contains(Parts(), p => p.name.StartsWith("prefab_09"));
 		}
+		using (var game = new Game())
+		{
+			game.Run("wait 1");
+			var move = game["Main Camera"].GetComponent<moveStuff>();
+			move.StartCoroutine(move.Button1());
+			game.Run("wait 1");
+			move.StartCoroutine(move.Button2());
+			string[] animals = GameObject.FindGameObjectsWithTag("moveObject").Select(a => a.name.Substring(0, 4).ToLower()).ToArray();
+			Assert.NotEqual(animals[0], animals[1]);
+			string[] sounds = game.Run("wait 9").Split('\n', System.StringSplitOptions.RemoveEmptyEntries);
+			Assert.Equal(animals, sounds.Select(sound => sound.Substring(6, 4)));
+		}
 	}
 
 	[Fact]
