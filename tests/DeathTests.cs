@@ -61,6 +61,8 @@ public class DeathTests
 		game.Run("hit Rock moveSceneryHit", "wait 0.5", "send Save_Me_Panel Save_Me", "wait 1.5");
 		Assert.Equal((4, 3), (PlayerPrefs.GetInt("Hearts", 5), Global.HeartPrice));
 		Assert.Equal(Global.PLAYING, Global.GameMode);
+		game.Run("wait 1");
+		Assert.Equal(-77.2f, game["Black_Rabbit"].transform.position.z, 2);
 		int score = Global.Score;
 		game.Run("wait 10");
 		Assert.Equal(Global.PLAYING, Global.GameMode);

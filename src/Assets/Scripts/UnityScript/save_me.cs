@@ -55,6 +55,8 @@ public class save_me : UnityEngine.MonoBehaviour {
             UnityEngine.Vector3 rabbitPos = Rabbit.transform.position;
             rabbitPos.z = -78f;
             Rabbit.transform.position = rabbitPos;
+            LeanTween.cancel(Rabbit);
+            LeanTween.cancel(BlackRabbit);
             if (!Global.inTheTunnel) {
                 LeanTween.move(BlackRabbit, new UnityEngine.Vector3(transform.position.x - 0.15f, 15.25f, -77.2f), 1.2f);
                 BlackRabbit.transform.position = new UnityEngine.Vector3(Rabbit.transform.position.x, Global.RabbitHeight, -79f);
@@ -77,8 +79,6 @@ public class save_me : UnityEngine.MonoBehaviour {
             Global.HeartPrice += 2;
             Global.Pauze = false;
             Global.Dead = false;
-            LeanTween.cancel(Rabbit);
-            LeanTween.cancel(BlackRabbit);
             Rabbit.animation.Play("run_01");
             Rabbit.animation.wrapMode = UnityEngine.WrapMode.Loop;
             BlackRabbit.animation.Play("run_03");
