@@ -44,10 +44,10 @@ public class End_Game_Buttons : MonoBehaviour
 		
 		
 		Quaternion playRotation = PlayButton.transform.localRotation;
-		playRotation.z = -90;
+		playRotation.eulerAngles = new Vector3(playRotation.eulerAngles.x, playRotation.eulerAngles.y, -90);
 		PlayButton.transform.localRotation = playRotation;
 		Quaternion homeRotation = HomeButton.transform.localRotation;
-		homeRotation.z = 90;
+		homeRotation.eulerAngles = new Vector3(homeRotation.eulerAngles.x, homeRotation.eulerAngles.y, 90);
 		HomeButton.transform.localRotation = homeRotation;
 		
 		Vector3 woodPosition = WoodPanel.transform.position;

@@ -19,6 +19,8 @@ public class TitleTests
 		foreach (string panel in new[] { "Missions_Panel", "Shop_Panel", "Friends_Panel", "Bunny_Panel", "Options_Panel", "Leaderboard_Panel", "Game_Panel", "Game_End" })
 			Assert.False(game[panel].active, panel);
 		Assert.True(game["Home_Panel"].active);
+		Assert.Equal(270, game["Background_Play"].transform.localRotation.eulerAngles.z, 1);
+		Assert.Equal(90, game["Background_Home"].transform.localRotation.eulerAngles.z, 1);
 		int playing = 0;
 		for (int frame = 0; frame < 180; frame++)
 		{
