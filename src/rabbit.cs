@@ -406,7 +406,7 @@ public class rabbit : MonoBehaviour
     public void Set_Missions(int mission)
     {
 
-        Mission_Set_Top.text = "MISSION SET 0" + mission;
+        Mission_Set_Top.text = "MISSION SET " + mission.ToString("00");
         Mission_Score_Multiplier.text = "SCORE MULTIPLIER X" + (mission + 1);
 
         mission = mission - 1;

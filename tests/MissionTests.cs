@@ -35,6 +35,7 @@ public class MissionTests
 		Assert.Equal(("", 82f), (game.Text("Missions_Mission_1_Line_2"), game["Missions_Mission_1_Line_1"].transform.localPosition.y));
 		for (int set = 1; set < 13; set++) game.Run("send Rabbit Test_Missions");
 		Assert.Equal(("JHPO", 3, "JCRO", "JWGO"), (Global.M_Type[1], Global.M_Amount[1], Global.M_Type[2], Global.M_Type[3]));
+		Assert.Equal("MISSION SET 13", game.Text("Mission_Set_Top"));
 		Assert.Equal(("JUMP OVER 3 HIPPOS IN ", "ONE RUN"), (game.Text("Missions_Mission_1_Line_1"), game.Text("Missions_Mission_1_Line_2")));
 		Assert.Equal(106, game["Missions_Mission_1_Line_1"].transform.localPosition.y);
 		Assert.Equal(("JUMP OVER 3 WAGONS IN ", "ONE RUN"), (game.Text("Missions_Mission_3_Line_1"), game.Text("Missions_Mission_3_Line_2")));
