@@ -58,13 +58,13 @@ public class save_me : UnityEngine.MonoBehaviour {
             LeanTween.cancel(Rabbit);
             LeanTween.cancel(BlackRabbit);
             if (!Global.inTheTunnel) {
-                LeanTween.move(BlackRabbit, new UnityEngine.Vector3(transform.position.x - 0.15f, 15.25f, -77.2f), 1.2f);
+                LeanTween.move(BlackRabbit, new UnityEngine.Vector3(Rabbit.transform.position.x - 0.15f, 15.25f, -77.2f), 1.2f);
                 BlackRabbit.transform.position = new UnityEngine.Vector3(Rabbit.transform.position.x, Global.RabbitHeight, -79f);
                 UnityEngine.Vector3 groundPos = Rabbit.transform.position;
                 groundPos.y = 16f;
                 Rabbit.transform.position = groundPos;
             } else {
-                LeanTween.move(BlackRabbit, new UnityEngine.Vector3(transform.position.x - 0.15f, 7.8f, -77.2f), 1.2f);
+                LeanTween.move(BlackRabbit, new UnityEngine.Vector3(Rabbit.transform.position.x - 0.15f, 7.8f, -77.2f), 1.2f);
                 BlackRabbit.transform.position = new UnityEngine.Vector3(Rabbit.transform.position.x, 7.8f, -79f);
                 UnityEngine.Vector3 tunnelPos = Rabbit.transform.position;
                 tunnelPos.y = 7.8f;
