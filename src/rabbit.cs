@@ -1318,5 +1318,6 @@ public class rabbit : MonoBehaviour
 
         Global.HeartPrice = 1;
         Global.NeedMoreHearts = 0;
+        Global.Saved = false;
     }
 }

@@ -90,6 +90,8 @@ public class DeathTests
 		Assert.Equal(Global.DEAD, Global.GameMode);
 		Assert.True(game["Game_End"].active);
 		Assert.Equal(1, Global.HeartPrice);
+		game.Run("send Rabbit PlayGame", "wait 2.5", "hit Rock moveSceneryHit", "wait 12");
+		Assert.True(game["Game_End"].active, "the next death ends on the end screen again");
 	}
 
 	[Fact]
