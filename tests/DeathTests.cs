@@ -58,7 +58,7 @@ public class DeathTests
 	{
 		using var game = new Game();
 		game.Play();
-		game.Run("hit Rock moveSceneryHit", "wait 0.5", "send Save_Me_Panel Save_Me", "wait 1.5");
+		game.Run("hit Rock moveSceneryHit", "wait 0.5", "send Save_Me_Panel Save_Me", "wait 0.2", "send Save_Me_Panel Save_Me", "wait 1.3");
 		Assert.Equal((4, 3), (PlayerPrefs.GetInt("Hearts", 5), Global.HeartPrice));
 		Assert.Equal(Global.PLAYING, Global.GameMode);
 		game.Run("wait 1");

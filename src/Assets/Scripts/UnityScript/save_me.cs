@@ -44,6 +44,7 @@ public class save_me : UnityEngine.MonoBehaviour {
         NGUITools.SetActive(Button_Save_me, false);
     }
     public System.Collections.IEnumerator Save_Me() {
+        if (Global.Saved && Global.NeedMoreHearts == 0) yield break;
         if (UnityEngine.PlayerPrefs.GetInt("Hearts", 5) >= Global.HeartPrice) {
             StartCoroutine_Auto(HideButton());
             Global.Saved = true;
